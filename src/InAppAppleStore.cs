@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class InAppAppleStore : InAppStore
+{
+
+  void Awake()
+  {
+    DestroyObject(gameObject);
+    return;
+  }
+  
+}
