@@ -9,6 +9,24 @@ public enum ButtonAnimateState {
 	Backward
 }
 
+public enum ButtonState {
+	Up,
+	Down
+}
+
+public enum ButtonTrigger {
+	TouchStartInside,
+	TouchMovedInside
+}
+
+/// <summary>
+/// TwoState jumps straight to the pressed or released pose instead of animating.
+/// </summary>
+public enum ButtonType {
+	Animated,
+	TwoState
+}
+
 /// <summary>
 /// Playback state of a button animation, separate from its direction.
 /// </summary>

@@ -19,6 +19,12 @@ public enum DigitalClockType : int
     MM_SS_QQ,
 }
 
+public struct ClockNumberState
+{
+    public int currValue;
+    public int nextValue;
+}
+
 public class DigitalClock : MonoBehaviour
 {
     /// <summary>

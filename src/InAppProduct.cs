@@ -1,6 +1,17 @@
 using UnityEngine;
 using System.Collections.Generic;
 
+[System.Flags]
+public enum InAppProductType
+{
+  Store = 1,
+  Local = 2
+}
+
+public enum InAppPurchaseType
+{
+}
+
 [System.Serializable]
 public class InAppProduct
 {

@@ -1,5 +1,13 @@
 using System;
 
+public enum InAppPurchaseState
+{
+  Purchased,
+  Restored,
+  Failed,
+  Refunded
+}
+
 public class InAppPurchaseArgs : EventArgs
 {
   public InAppPurchaseArgs(InAppProduct product, InAppPurchaseState purchaseState)

@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 
+public delegate void InAppItemChanged(object sender, string itemId);
+
 public class InAppViewer : MonoBehaviour
 {
   public static InAppViewer Instance { get; private set; }

@@ -1,5 +1,15 @@
 using UnityEngine;
 
+/// <summary>
+/// Show is the default, so a menu slides in from HidePosition when its scene starts.
+/// </summary>
+public enum MenuMoverState
+{
+    Show,
+    Hide,
+    Stopped
+}
+
 public class MenuMover : MonoBehaviour    
 {
     public Vector3 HidePosition;

@@ -14,6 +14,12 @@ public enum ScoreCounterAligment : int
     Right
 }
 
+public struct ScoreCounterState
+{
+    public int currValue;
+    public int nextValue;
+}
+
 public class SpriteCounter : MonoBehaviour
 {
     public List<Sprite> numbers;
