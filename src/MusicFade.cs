@@ -40,7 +40,7 @@ public class MusicFade : MonoBehaviour {
 		
 		float volume = Mathf.Lerp(volumeS, volumeE, progress);
 		
-		MusicManager.Instance.SetVolume(volume);
+		MusicManager.Instance.Volume = volume;
 		
 		if (progress == 1) {
 			Destroy(gameObject);
