@@ -146,9 +146,21 @@ public class DigitalClock : MonoBehaviour
     {
         if (Value != _value)
         {
-            // SS and SS_QQ have no case, so their digits are never filled and stay 0.
             switch (ClockType)
             {
+                case DigitalClockType.SS:
+                    {
+                        SetSeconds(0);
+                    }
+                    break;
+
+                case DigitalClockType.SS_QQ:
+                    {
+                        SetMilliseconds(0);
+                        SetSeconds(2);
+                    }
+                    break;
+
                 case DigitalClockType.HH_MM:
                     {
                         SetMinutes(0);

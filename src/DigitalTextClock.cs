@@ -3,7 +3,7 @@ using UnityEngine;
 public class DigitalTextClock : MonoBehaviour
 {
     /// <summary>
-    /// Fetched in Start but never written here.
+    /// Shows the time as hh:mm:ss.
     /// </summary>
     private TextMesh textMesh;
     public bool SystemTime;
@@ -22,5 +22,8 @@ public class DigitalTextClock : MonoBehaviour
         {
             time += Time.deltaTime;
         }
+
+        double seconds = SystemTime ? System.DateTime.Now.TimeOfDay.TotalSeconds : time;
+        textMesh.text = System.TimeSpan.FromSeconds(seconds).ToString(@"hh\:mm\:ss");
     }
 }

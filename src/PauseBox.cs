@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Ready is the only state from which Show or Hide is accepted, and nothing shown sets it back to
-/// Ready after a fade ends.
+/// Ready is the only state from which Show or Hide is accepted; a fade ends back in Ready.
 /// </summary>
 public enum PauseBoxState
 {
@@ -89,7 +88,7 @@ public class PauseBox : MonoBehaviour
 			if (Progress >= 1)
 			{
 				Progress = 1;
-				state = PauseBoxState.Stopped;
+				state = PauseBoxState.Ready;
 			}
 			SetAlpha(Progress);
 			break;
@@ -98,10 +97,9 @@ public class PauseBox : MonoBehaviour
 			if (Progress <= 0)
 			{
 				Progress = 0;
-				state = PauseBoxState.Stopped;
+				state = PauseBoxState.Ready;
 				Visible = false;
-				// Deactivating here stops Update, so the Stopped state is only seen when Show
-				// activates the object again.
+				// Deactivating here stops Update until Show activates the object again.
 				gameObject.SetActive(false);
 			}
 			SetAlpha(Progress);
