@@ -63,19 +63,19 @@ public static class Scenes
         return mesh;
     }
 
-    static T Listener<T>(string name) where T : ButtonListener
+    public static T Listener<T>(string name) where T : ButtonListener
     {
         var listener = Object(name, 0, 0).AddComponent<T>();
         listener.buttonList = new List<Button>();
         return listener;
     }
 
-    static TouchButton Button(ButtonListener listener, string target, float x, float y, string text)
+    public static TouchButton Button(ButtonListener listener, string target, float x, float y, string text)
     {
         GameObject go = Object(target, x, y);
         var button = go.AddComponent<TouchButton>();
-        button.background = Draw(go, "button", 1.6f, 0.6f, 1);
-        go.AddComponent<BoxCollider2D>();
+        go.AddComponent<BoxCollider2D>().size = new Vector2(1.6f, 0.6f);
+        button.background = Draw(Object("Background", 0, 0, go.transform), "button", 1.6f, 0.6f, 1);
         button.textMesh = Text("Text", text, 0, 0, go.transform);
         button.Target = target;
         button.Speed = 8;
@@ -97,7 +97,7 @@ public static class Scenes
     /// What every scene holds: the managers, which keep the first copy across scenes, the camera
     /// and the scene fader.
     /// </summary>
-    static void Common()
+    public static void Common()
     {
         var music = Object("MusicManager", 0, 0).AddComponent<MusicManager>();
         music.audio.clip = Clip("music");

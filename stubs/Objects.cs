@@ -319,9 +319,12 @@ namespace UnityEngine
             set { rotation_ = value; euler = value.eulerAngles; }
         }
 
+        /// <summary>
+        /// The angles as set, each brought into 0..360.
+        /// </summary>
         public Vector3 localEulerAngles
         {
-            get { return euler; }
+            get { return new Vector3(Mathf.Repeat(euler.x, 360), Mathf.Repeat(euler.y, 360), Mathf.Repeat(euler.z, 360)); }
             set { euler = value; rotation_ = Quaternion.Euler(value); }
         }
 
@@ -362,7 +365,7 @@ namespace UnityEngine
 
         public Vector3 eulerAngles
         {
-            get { return parentTransform == null ? euler : rotation.eulerAngles; }
+            get { return parentTransform == null ? localEulerAngles : rotation.eulerAngles; }
             set { rotation = Quaternion.Euler(value); if (parentTransform == null) euler = value; }
         }
 

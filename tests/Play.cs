@@ -14,6 +14,22 @@ public static class Play
         Host.Step(Host.FrameTime);
     }
 
+    /// <summary>
+    /// Starts a scene that the test builds, beside the example's, with what every scene holds.
+    /// </summary>
+    public static void Build(System.Action build)
+    {
+        Host.Reset();
+        Host.Echo = false;
+        Scenes.Register();
+        Host.RegisterScene("test", () =>
+        {
+            Scenes.Common();
+            build();
+        });
+        Host.Start("test");
+    }
+
     public static void Tap(string target)
     {
         Vector3 p = Scenes.ButtonPosition(target).Value;
