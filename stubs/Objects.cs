@@ -48,7 +48,6 @@ namespace UnityEngine
 
         static Object Instantiate(Object original, Pose pose)
         {
-            if (original is ScriptableObject) return (Object)((ScriptableObject)original).MemberwiseClone();
             Component component = original as Component;
             GameObject source = component != null ? component.gameObject : (GameObject)original;
             var map = new Dictionary<Object, Object>();
@@ -90,15 +89,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject, new()
-        {
-            return new T();
-        }
-
-        internal new object MemberwiseClone()
-        {
-            return base.MemberwiseClone();
-        }
     }
 
     public sealed class GameObject : Object
@@ -166,11 +156,6 @@ namespace UnityEngine
             return (T)GetComponent(typeof(T));
         }
 
-        public Component[] GetComponents()
-        {
-            return components.ToArray();
-        }
-
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
@@ -231,11 +216,6 @@ namespace UnityEngine
         public T GetComponent<T>() where T : Component
         {
             return gameObject.GetComponent<T>();
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            gameObject.SendMessage(methodName, value);
         }
 
         internal virtual void OnAdded()

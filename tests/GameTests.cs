@@ -36,6 +36,9 @@ public class GameTests
         Host.Tap(380, 400);
         Assert.True(box.velocity.x > 0 && box.velocity.y > 0 && box.angularVelocity < 0);
 
+        for (int i = 0; i < 300 && !GameController.isGameEnd; i++) Host.Step(Host.FrameTime);
+        Assert.True(MyPlayer.touched);
+        Assert.NotNull(GameObject.Find("Explode(Clone)"));
         Until("resultScene");
         int points = GameController.points;
         Assert.True(points > 2);
@@ -66,20 +69,6 @@ public class GameTests
         Assert.False(GameController.isGameEnd);
         Until("resultScene");
         Assert.Equal(-1, MyPlayer.extraLife);
-    }
-
-    [Fact]
-    public void WithoutExtraLifeTheFirstHitEndsTheGame()
-    {
-        Play.Scene("mainScene");
-        Play.Tap("game");
-        Host.Wait(1);
-
-        Host.Tap(100, 400);
-        for (int i = 0; i < 200 && !GameController.isGameEnd; i++) Host.Step(Host.FrameTime);
-
-        Assert.True(MyPlayer.touched);
-        Assert.NotNull(GameObject.Find("Explode(Clone)"));
     }
 
     [Fact]
