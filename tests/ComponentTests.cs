@@ -251,7 +251,7 @@ public class ComponentTests
     [Fact]
     public void ProgressBarClampsTheDragAndReportsOnlyChanges()
     {
-        var values = new BarRecorder();
+        BarRecorder values = null;
         ProgressBar bar = null;
         Play.Build(() =>
         {

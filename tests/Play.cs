@@ -7,10 +7,7 @@ public static class Play
 {
     public static void Scene(string name)
     {
-        Host.Reset();
-        Host.Echo = false;
-        Scenes.Register();
-        Host.Start(name);
+        Start(name, null);
         Host.Step(Host.FrameTime);
     }
 
@@ -19,15 +16,20 @@ public static class Play
     /// </summary>
     public static void Build(System.Action build)
     {
-        Host.Reset();
-        Host.Echo = false;
-        Scenes.Register();
-        Host.RegisterScene("test", () =>
+        Start("test", () =>
         {
             Scenes.Common();
             build();
         });
-        Host.Start("test");
+    }
+
+    static void Start(string name, System.Action build)
+    {
+        Host.Reset();
+        Host.Echo = false;
+        Scenes.Register();
+        if (build != null) Host.RegisterScene(name, build);
+        Host.Start(name);
     }
 
     public static void Tap(string target)
