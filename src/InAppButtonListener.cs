@@ -183,8 +183,9 @@ public class InAppButtonListener : ButtonListener
 			InAppViewer.Instance.ShowInfo();
 			break;
 		case "freesolitaire":
-			// Uses the index chosen when this button was initialized.
-			AdShow.OpenStore(androidItems[storeIndex].appId);
+			// Uses the index chosen when this button was initialized; an empty list opens nothing.
+			if (androidItems.Count > 0)
+				AdShow.OpenStore(androidItems[storeIndex].appId);
 			break;
         }
     }

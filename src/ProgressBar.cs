@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Linq;
 
 /// <summary>
 /// Progress bar controller, added to game object
@@ -121,7 +122,7 @@ public class ProgressBar : MonoBehaviour
 	/// </summary>
 	static public void DestroyChildrens(GameObject go)
 	{
-		foreach (Transform t in go.transform) 
+		foreach (Transform t in go.transform.Cast<Transform>().ToArray()) 
 		{
 			Debug.Log ("Call " + t.gameObject.name);
 			DestroyChildrens(t.gameObject);	

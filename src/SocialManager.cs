@@ -181,9 +181,10 @@ public class SocialManager
 			percentage = Mathf.Clamp(100 * (float)count / (float)100, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
+				double reported = percentage;
 				Social.ReportProgress (achievements [0], percentage, 
 					(bool success) => {
-						if (percentage >= 100) {
+						if (success && reported >= 100) {
 							PlayerPrefs.SetInt("Ach1", 1);
 						};
 					});
@@ -193,9 +194,10 @@ public class SocialManager
 			percentage = Mathf.Clamp(100 * (float)count / (float)250, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
+				double reported = percentage;
 				Social.ReportProgress (achievements [1], percentage, 
 					(bool success) => {
-						if (percentage >= 100) {
+						if (success && reported >= 100) {
 							PlayerPrefs.SetInt("Ach2", 1);
 						};
 					});
@@ -205,9 +207,10 @@ public class SocialManager
 			percentage = Mathf.Clamp(100 * (float)count / (float)500, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
+				double reported = percentage;
 				Social.ReportProgress (achievements [2], percentage, 
 					(bool success) => {
-						if (percentage >= 100 && ((100 * (float)count / (float)100))>=100) {
+						if (success && reported >= 100 && ((100 * (float)count / (float)100))>=100) {
 							PlayerPrefs.SetInt("Ach3", 1);
 						};
 					});
@@ -217,9 +220,10 @@ public class SocialManager
 			percentage = Mathf.Clamp(100 * (float)count / (float)1000, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
+				double reported = percentage;
 				Social.ReportProgress (achievements [3], percentage, 
 					(bool success) => {
-						if (percentage >= 100) {
+						if (success && reported >= 100) {
 							PlayerPrefs.SetInt("Ach4", 1);
 						};
 					});
@@ -242,7 +246,9 @@ public class SocialManager
 			if (playDays >= 5 && achStatus == 0) {
 				Social.ReportProgress (achievements [4], 100, 
 					(bool success) => {
-						PlayerPrefs.SetInt("AchDay5", 1);
+						if (success) {
+							PlayerPrefs.SetInt("AchDay5", 1);
+						};
 					});
 			
 			}
@@ -251,7 +257,9 @@ public class SocialManager
 			if (playDays >= 15 && achStatus == 0) {
 				Social.ReportProgress (achievements [5], 100, 
 					(bool success) => {
-						PlayerPrefs.SetInt("AchDay15", 1);
+						if (success) {
+							PlayerPrefs.SetInt("AchDay15", 1);
+						};
 
 					});
 			
@@ -261,7 +269,9 @@ public class SocialManager
 			if (playDays >= 30 && achStatus == 0) {
 				Social.ReportProgress (achievements [6], 100, 
 					(bool success) => {
-						PlayerPrefs.SetInt("AchDay30", 1);
+						if (success) {
+							PlayerPrefs.SetInt("AchDay30", 1);
+						};
 					});
 			
 			}
@@ -271,9 +281,10 @@ public class SocialManager
 			percentage = Mathf.Clamp(100 * (float)score / (float)100, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
+				double reported = percentage;
 				Social.ReportProgress (achievements [7], percentage, 
 					(bool success) => {
-						if (percentage >= 100) {
+						if (success && reported >= 100) {
 							PlayerPrefs.SetInt("AchScore100", 1);
 						};
 					});
@@ -283,9 +294,10 @@ public class SocialManager
 			percentage = Mathf.Clamp(100 * (float)score / (float)200, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
+				double reported = percentage;
 				Social.ReportProgress (achievements [8], percentage, 
 					(bool success) => {
-						if (percentage >= 100) {
+						if (success && reported >= 100) {
 							PlayerPrefs.SetInt("AchScore200", 1);
 						};
 					});
@@ -295,9 +307,10 @@ public class SocialManager
 			percentage = Mathf.Clamp(100 * (float)score / (float)300, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
+				double reported = percentage;
 				Social.ReportProgress (achievements [9], percentage, 
 					(bool success) => {
-						if (percentage >= 100) {
+						if (success && reported >= 100) {
 							PlayerPrefs.SetInt("AchScore300", 1);
 						};
 					});
@@ -307,9 +320,10 @@ public class SocialManager
 			percentage = Mathf.Clamp(100 * (float)score / (float)400, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
+				double reported = percentage;
 				Social.ReportProgress (achievements [10], percentage, 
 					(bool success) => {
-						if (percentage >= 100) {
+						if (success && reported >= 100) {
 							PlayerPrefs.SetInt("AchScore400", 1);
 						};
 					});
@@ -319,9 +333,10 @@ public class SocialManager
 			percentage = Mathf.Clamp(100 * (float)score / (float)500, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
+				double reported = percentage;
 				Social.ReportProgress (achievements [11], percentage, 
 					(bool success) => {
-						if (percentage >= 100) {
+						if (success && reported >= 100) {
 							PlayerPrefs.SetInt("AchScore500", 1);
 						};
 					});

@@ -9,8 +9,8 @@ public class SysMessageBox
     static bool initialized = false;
 
     /// <summary>
-    /// A flat parser for one object. Quotes toggle string mode and are dropped, while commas and
-    /// colons inside quotes are kept. For example, {"a":"1"} gives a=1.
+    /// A flat parser for one object. Quotes toggle string mode and are dropped, while commas,
+    /// colons and braces inside quotes are kept. For example, {"a":"1"} gives a=1.
     /// </summary>
     public static Dictionary<string, string> JsonToDictionary(string json)
     {
@@ -25,8 +25,15 @@ public class SysMessageBox
             {
                 case '{':
                     {
-                        key = string.Empty;
-                        value = string.Empty;
+                        if (brackets)
+                        {
+                            value += json[i];
+                        }
+                        else
+                        {
+                            key = string.Empty;
+                            value = string.Empty;
+                        }
                     }
                     break;
 
@@ -36,6 +43,10 @@ public class SysMessageBox
                         {
                             // Dictionary.Add throws ArgumentException on a duplicate key.
                             dic.Add(key, value);
+                        }
+                        else
+                        {
+                            value += json[i];
                         }
                     }
                     break;
@@ -164,6 +175,8 @@ public class SysMessageBox
                     jo.Call("Show", new object[] { classId, messageId, title, message, StringArrayToJson(buttons) });
                 }
             ));
+            activity.Dispose();
+            player.Dispose();
         }
     }
 }

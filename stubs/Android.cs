@@ -33,6 +33,10 @@ namespace UnityEngine
             }
         }
 
+        public void Dispose()
+        {
+        }
+
         public T GetStatic<T>(string fieldName)
         {
             return (T)(object)new AndroidJavaObject(fieldName);

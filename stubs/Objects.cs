@@ -332,9 +332,12 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>
+        /// Walks the children by index as they stand at each step, as the engine does.
+        /// </summary>
         public IEnumerator GetEnumerator()
         {
-            return children.ToArray().GetEnumerator();
+            for (int i = 0; i < children.Count; i++) yield return children[i];
         }
 
         public Quaternion rotation

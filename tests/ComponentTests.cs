@@ -270,6 +270,10 @@ public class ComponentTests
         Assert.Equal(0, bar.Progress);
         Assert.Single(values.Values, 0f);
         Assert.All(values.Values, v => Assert.InRange(v, 0, 1));
+
+        ProgressBar.DestroyChildrens(bar.gameObject);
+        Assert.Equal(0, bar.transform.childCount);
+        Assert.True(bar != null);
     }
 
     [Fact]

@@ -1,6 +1,22 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
 using Xunit;
+
+/// <summary>
+/// A signed-in service that keeps each achievement's answer until the test gives it.
+/// </summary>
+class LaterPlatform : ISocialPlatform, ILocalUser
+{
+    public Dictionary<string, System.Action<bool>> Reports = new Dictionary<string, System.Action<bool>>();
+    public bool authenticated { get { return true; } }
+    public void Authenticate(System.Action<bool> callback) { }
+    public ILocalUser localUser { get { return this; } }
+    public void ReportScore(long score, string board, System.Action<bool> callback) { }
+    public void ReportProgress(string id, double progress, System.Action<bool> callback) { Reports[id] = callback; }
+    public void ShowAchievementsUI() { }
+    public void ShowLeaderboardUI() { }
+}
 
 public class GameTests
 {
@@ -103,6 +119,23 @@ public class GameTests
         Assert.Equal(1, PlayerPrefs.GetInt("AchScore200"));
         Assert.False(PlayerPrefs.HasKey("AchScore300"));
         Assert.True(Play.Logged("Social: achievement YOUR_ACHIEVEMENT_ID_12 at 50%"));
+
+        // A service answers later, and may fail: each flag waits for its own report's success.
+        var later = new LaterPlatform();
+        Social.Active = later;
+        PlayerPrefs.SetInt("Result", 500);
+        PlayerPrefs.SetInt("AchAttempts", 249);
+        PlayerPrefs.SetInt("AchDateCount", 4);
+        PlayerPrefs.SetString("AchDate", "2000-01-01");
+        Host.Start("resultScene");
+        later.Reports["YOUR_ACHIEVEMENT_ID_1"](true);
+        later.Reports["YOUR_ACHIEVEMENT_ID_2"](false);
+        later.Reports["YOUR_ACHIEVEMENT_ID_4"](true);
+        later.Reports["YOUR_ACHIEVEMENT_ID_5"](false);
+        Assert.Equal(1, PlayerPrefs.GetInt("Ach1"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Ach2"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Ach4"));
+        Assert.Equal(0, PlayerPrefs.GetInt("AchDay5"));
     }
 
     [Fact]
