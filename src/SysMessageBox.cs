@@ -17,7 +17,7 @@ public class SysMessageBox
         Dictionary<string, string> dic = new Dictionary<string, string>();
         string key = string.Empty;
         string value = string.Empty;
-        bool brackets = false;
+        bool inQuotes = false;
 
         for (int i = 0; i < json.Length; i++)
         {
@@ -25,7 +25,7 @@ public class SysMessageBox
             {
                 case '{':
                     {
-                        if (brackets)
+                        if (inQuotes)
                         {
                             value += json[i];
                         }
@@ -39,7 +39,7 @@ public class SysMessageBox
 
                 case '}':
                     {
-                        if (!brackets)
+                        if (!inQuotes)
                         {
                             // Dictionary.Add throws ArgumentException on a duplicate key.
                             dic.Add(key, value);
@@ -53,13 +53,13 @@ public class SysMessageBox
 
                 case '"':
                     {
-                        brackets = !brackets;
+                        inQuotes = !inQuotes;
                     }
                     break;
 
                 case ',':
                     {
-                        if (brackets)
+                        if (inQuotes)
                         {
                             value += json[i];
                         }
@@ -74,7 +74,7 @@ public class SysMessageBox
 
                 case ':':
                     {
-                        if (brackets)
+                        if (inQuotes)
                         {
                             value += json[i];
                         }
