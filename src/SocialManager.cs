@@ -178,7 +178,7 @@ public class SocialManager
 			Debug.Log ("Attempts: " + count.ToString());
 			double percentage = 0;
 			int achStatus = PlayerPrefs.GetInt("Ach1");
-			percentage = Mathf.Clamp(100 * (float)count / (float)100, 0, 100);
+			percentage = Mathf.Clamp(100 * (float)count / 100, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
 				double reported = percentage;
@@ -191,7 +191,7 @@ public class SocialManager
 			}
 
 			achStatus = PlayerPrefs.GetInt("Ach2");
-			percentage = Mathf.Clamp(100 * (float)count / (float)250, 0, 100);
+			percentage = Mathf.Clamp(100 * (float)count / 250, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
 				double reported = percentage;
@@ -204,20 +204,20 @@ public class SocialManager
 			}
 
 			achStatus = PlayerPrefs.GetInt("Ach3");
-			percentage = Mathf.Clamp(100 * (float)count / (float)500, 0, 100);
+			percentage = Mathf.Clamp(100 * (float)count / 500, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
 				double reported = percentage;
 				Social.ReportProgress (achievements [2], percentage, 
 					(bool success) => {
-						if (success && reported >= 100 && ((100 * (float)count / (float)100))>=100) {
+						if (success && reported >= 100 && ((100 * (float)count / 100))>=100) {
 							PlayerPrefs.SetInt("Ach3", 1);
 						};
 					});
 			}
 
 			achStatus = PlayerPrefs.GetInt("Ach4");
-			percentage = Mathf.Clamp(100 * (float)count / (float)1000, 0, 100);
+			percentage = Mathf.Clamp(100 * (float)count / 1000, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
 				double reported = percentage;
@@ -278,7 +278,7 @@ public class SocialManager
 
 			//score
 			achStatus = PlayerPrefs.GetInt("AchScore100");
-			percentage = Mathf.Clamp(100 * (float)score / (float)100, 0, 100);
+			percentage = Mathf.Clamp(100 * (float)score / 100, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
 				double reported = percentage;
@@ -291,7 +291,7 @@ public class SocialManager
 			}
 
 			achStatus = PlayerPrefs.GetInt("AchScore200");
-			percentage = Mathf.Clamp(100 * (float)score / (float)200, 0, 100);
+			percentage = Mathf.Clamp(100 * (float)score / 200, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
 				double reported = percentage;
@@ -304,7 +304,7 @@ public class SocialManager
 			}
 
 			achStatus = PlayerPrefs.GetInt("AchScore300");
-			percentage = Mathf.Clamp(100 * (float)score / (float)300, 0, 100);
+			percentage = Mathf.Clamp(100 * (float)score / 300, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
 				double reported = percentage;
@@ -317,7 +317,7 @@ public class SocialManager
 			}
 
 			achStatus = PlayerPrefs.GetInt("AchScore400");
-			percentage = Mathf.Clamp(100 * (float)score / (float)400, 0, 100);
+			percentage = Mathf.Clamp(100 * (float)score / 400, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
 				double reported = percentage;
@@ -330,7 +330,7 @@ public class SocialManager
 			}
 
 			achStatus = PlayerPrefs.GetInt("AchScore500");
-			percentage = Mathf.Clamp(100 * (float)score / (float)500, 0, 100);
+			percentage = Mathf.Clamp(100 * (float)score / 500, 0, 100);
 			Debug.Log("Percentage: " + percentage.ToString());
 			if (achStatus == 0) {
 				double reported = percentage;

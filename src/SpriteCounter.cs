@@ -100,10 +100,8 @@ public class SpriteCounter : MonoBehaviour
 
         if (ChildCount > 0)
         {
-            int index0 = 0;
-            int last = ChildCount - 1;
-            Transform first = transform.GetChild(index0);
-            Transform lastChild = transform.GetChild(last);
+            Transform first = transform.GetChild(0);
+            Transform lastChild = transform.GetChild(ChildCount - 1);
             // d is half the span from first to last child. Center shifts by d and Right shifts by
             // twice d.
             Vector3 c = (first.position + lastChild.position) * 0.5f;
